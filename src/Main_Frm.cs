@@ -325,6 +325,7 @@ namespace PocketMc
 			this.grdFilms.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.grdFilms.Location = new System.Drawing.Point(0, 0);
 			this.grdFilms.Name = "grdFilms";
+			this.grdFilms.AllowSorting = false;
 			this.grdFilms.Size = new System.Drawing.Size(232, 242);
 			this.grdFilms.TabIndex = 0;
 			this.grdFilms.Paint += new System.Windows.Forms.PaintEventHandler(this.grdFilms_Paint);
@@ -629,6 +630,9 @@ namespace PocketMc
 				
 
 				// vidage du tableau
+				// Mono's grid loses track of rows added one by one while it is bound, so it is bound
+				// again once the list is full.
+				grdFilms.DataSource = null;
 				FtbFilms.Rows.Clear();
 
 				DataRow row = null;
@@ -658,6 +662,7 @@ namespace PocketMc
 				System.Text.StringBuilder sb = new System.Text.StringBuilder("select idx, nom, ref from t_film ");
 				if(critairArray.Count>0)sb.Append("where " + critairArray[0]);
 				if(critairArray.Count>1)sb.Append("and " + critairArray[1]);
+				if(critairArray.Count>2)sb.Append("and " + critairArray[2]);
 				
 
 
@@ -684,6 +689,8 @@ namespace PocketMc
 					conn.Close();
 				}
 
+				grdFilms.DataSource = bindingSource;
+
 				// The tab label shows the row count, e.g. "Liste [12]".
 				tpList.Text = string.Format("Liste [{0}]",FtbFilms.Rows.Count);
 
@@ -708,6 +715,8 @@ namespace PocketMc
 				MessageBox.Show( "Le fichier de base de données est manquant !\n" +
 					"Vous devez générer le fichier pocket.db à l'aide de Movie Collection et le copier dans le répertoire d'installation de PocketMc !",
 					"Erreur !",MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);
+				// Mono sets the menu on the window after Load, and fails once Load has closed it.
+				Menu = null;
 				// The return stops Load from opening a database file that does not exist.
 				Application.Exit();
 				return;
@@ -737,6 +746,7 @@ namespace PocketMc
 					MessageBox.Show( "La version de la base de données n''est pas en phase avec pocketMc !\n" +
 						"Veuillez installer la version de PocketMc inclue dans MovieCollection !",
 						string.Format("-> {0} <- [{1}]",LbaseVersion,LappVersion),MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);
+					Menu = null;
 					Application.Exit();
 					return;
 				}
@@ -790,9 +800,9 @@ namespace PocketMc
 			grdFilms.DataSource=bindingSource;
 
 			DataGridTableStyle ts = new DataGridTableStyle();
-			// This must equal the DataTable name "t_films", or the grid ignores this style and
-			// shows every column.
-			ts.MappingName = "t_films";
+			// This must equal the list name that the grid asks the binding source for, or the grid
+			// ignores this style and shows every column: "t_films" on .NET, "DataRowView" on Mono.
+			ts.MappingName = ((System.ComponentModel.ITypedList)bindingSource).GetListName(null);
 			DataGridColumnStyle col2 = null;
 			col2 = new DataGridTextBoxColumn();
 			col2.MappingName = "nom";
@@ -860,6 +870,9 @@ namespace PocketMc
 					{
 						dv.Sort = colName;
 					}
+					// Binding again makes Mono's grid redraw every row in the new order.
+					grid.DataSource = null;
+					grid.DataSource = bindingSource;
 				}
 				finally
 				{
