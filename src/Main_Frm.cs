@@ -743,7 +743,7 @@ namespace PocketMc
 				// which never matches and quits.
 				if(LbaseVersion != LappVersion) 
 				{
-					MessageBox.Show( "La version de la base de données n''est pas en phase avec pocketMc !\n" +
+					MessageBox.Show( "La version de la base de données n'est pas en phase avec pocketMc !\n" +
 						"Veuillez installer la version de PocketMc inclue dans MovieCollection !",
 						string.Format("-> {0} <- [{1}]",LbaseVersion,LappVersion),MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);
 					Menu = null;
