@@ -5,11 +5,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
-using PocketMc;
 
 namespace PocketMc.Tests
 {
-	// Writes pocket.db next to PocketMc.exe and runs Main_Frm on a thread of its own, as Main does.
+	// Writes pocket.db next to PocketMc.exe and runs Main_Frm as Main does, on one STA thread.
 	static class Pocket
 	{
 		public static string DatabaseFile
@@ -87,15 +86,15 @@ namespace PocketMc.Tests
 			Raise(AGrid, "OnMouseUp", Largs);
 		}
 
-		// Sets the criteria, clicks Rechercher, and reads column AColumn of every row through the grid.
-		public static string[] Search(Main_Frm AForm, int ACollection, int ACategorie, string AText, int AColumn = 1)
+		// Sets the criteria, clicks Rechercher, and reads the reference of every row through the grid.
+		public static string[] Search(Main_Frm AForm, int ACollection, int ACategorie, string AText)
 		{
 			Find<TabControl>(AForm, "pCtrl").SelectedIndex = 0;
 			Find<ComboBox>(AForm, "cbCollections").SelectedIndex = ACollection;
 			Find<ComboBox>(AForm, "cbCategories").SelectedIndex = ACategorie;
 			Find<TextBox>(AForm, "edCritaires").Text = AText;
 			Find<Button>(AForm, "btRechercher").PerformClick();
-			return Column(Find<DataGrid>(AForm, "grdFilms"), AColumn);
+			return Column(Find<DataGrid>(AForm, "grdFilms"), 1);
 		}
 
 		public static string[] Column(DataGrid AGrid, int AColumn)
