@@ -998,7 +998,7 @@ namespace PocketMc
 					arrowPonts[0] = new Point(arrowPs.X+1,arrowRight-1);
 					arrowPonts[1] = new Point(arrowPs.X+arrowWidth-1,arrowRight-1);
 					arrowPonts[2] = new Point(arrowPs.X+ arrowWidth/2,arrowPs.Y-1);
-					e.Graphics.DrawPolygon(new Pen(lightColor), arrowPonts);
+					using (Pen LPen = new Pen(lightColor)) e.Graphics.DrawPolygon(LPen, arrowPonts);
 				}
 				else
 				{
@@ -1007,7 +1007,7 @@ namespace PocketMc
 					arrowPonts[0] = new Point(arrowPs.X+arrowWidth-1,arrowPs.Y);
 					arrowPonts[1] = new Point(arrowPs.X,arrowPs.Y);
 					arrowPonts[2] = new Point(arrowPs.X+ arrowWidth/2-1,arrowRight);
-					e.Graphics.DrawPolygon(new Pen(lightColor), arrowPonts);
+					using (Pen LPen = new Pen(lightColor)) e.Graphics.DrawPolygon(LPen, arrowPonts);
 				}
 
 			}
