@@ -671,9 +671,9 @@ namespace PocketMc
 				try
 				{
 					conn.Open();
-					SqlCommand cmd = (SqlCommand) conn.CreateCommand();
+					SqlCommand cmd = conn.CreateCommand();
 					cmd.CommandText = sb.ToString();
-					SqlDataReader Reader = (SqlDataReader) cmd.ExecuteReader();
+					SqlDataReader Reader = cmd.ExecuteReader();
 					while (Reader.Read()) 
 					{
 						row = FtbFilms.NewRow();
@@ -728,13 +728,13 @@ namespace PocketMc
 			{
 				conn.Open();
 				SqlDataReader	Reader = null;
-				SqlCommand		cmd = (SqlCommand)conn.CreateCommand();
+				SqlCommand		cmd = conn.CreateCommand();
 			
 				// vérification de la version de la base de données par rapport à celle de l'application
 				string			LbaseVersion="?";
 				
 				cmd.CommandText = "select value from t_param where param='version';";
-				Reader = (SqlDataReader) cmd.ExecuteReader();
+				Reader = cmd.ExecuteReader();
 				if (Reader.Read()) LbaseVersion = Reader.GetString(0);
 				Reader.Close();
 
@@ -757,7 +757,7 @@ namespace PocketMc
 				// Entry 0 with empty text means "no filter". The search adds a criterion only for
 				// ids above 0.
 				cbCollections.Items.Add(new CollectionItem(0,""));
-				Reader = (SqlDataReader) cmd.ExecuteReader();
+				Reader = cmd.ExecuteReader();
 				while (Reader.Read()) 
 				{
 					cbCollections.Items.Add(new CollectionItem(Reader.GetInt32(0), Reader.GetString(1)));
@@ -767,7 +767,7 @@ namespace PocketMc
 				cmd.CommandText = "select idx, categorie from t_categorie;";
 				cbCategories.Items.Clear();
 				cbCategories.Items.Add(new CategorieItem(0,""));
-				Reader = (SqlDataReader) cmd.ExecuteReader();
+				Reader = cmd.ExecuteReader();
 				while (Reader.Read()) 
 				{
 					cbCategories.Items.Add(new CategorieItem(Reader.GetInt32(0), Reader.GetString(1)));
@@ -906,11 +906,11 @@ namespace PocketMc
 				try
 				{
 					conn.Open();
-					SqlCommand cmd = (SqlCommand)conn.CreateCommand();
+					SqlCommand cmd = conn.CreateCommand();
 					// AidFilm is an int, so the query always receives a plain number.
 					cmd.CommandText = string.Format("select * from t_film where idx={0};",AidFilm.ToString());
 					SqlDataReader Reader = null;
-					Reader = (SqlDataReader) cmd.ExecuteReader();
+					Reader = cmd.ExecuteReader();
 					if (Reader.Read()) 
 					{
 						lbTitre.Text=Reader["nom"].ToString();
@@ -932,7 +932,7 @@ namespace PocketMc
 
 					// vignette image si disponible
 					cmd.CommandText = string.Format("select image from t_image where idfilm={0};",AidFilm.ToString());
-					Reader = (SqlDataReader) cmd.ExecuteReader();
+					Reader = cmd.ExecuteReader();
 					if (Reader.Read()) 
 					{
 						Tools.FillImageFromBase64String(imgFilm, Reader["image"].ToString());
