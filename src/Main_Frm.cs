@@ -783,8 +783,7 @@ namespace PocketMc
 			// The column order idx, nom, ref is relied on by the +1 header offset and by the Paint
 			// arrow logic. The columns are created here, after the constructor, so FtbFilms has no
 			// columns during the constructor's call.
-			DataColumn column = null;
-			column = new DataColumn("idx", System.Type.GetType("System.Int32"));
+			DataColumn column = new DataColumn("idx", System.Type.GetType("System.Int32"));
 			FtbFilms.Columns.Add(column);
 			column = new DataColumn("nom", System.Type.GetType("System.String"));
 			FtbFilms.Columns.Add(column);
@@ -803,8 +802,7 @@ namespace PocketMc
 			// This must equal the list name that the grid asks the binding source for, or the grid
 			// ignores this style and shows every column: "t_films" on .NET, "DataRowView" on Mono.
 			ts.MappingName = ((System.ComponentModel.ITypedList)bindingSource).GetListName(null);
-			DataGridColumnStyle col2 = null;
-			col2 = new DataGridTextBoxColumn();
+			DataGridColumnStyle col2 = new DataGridTextBoxColumn();
 			col2.MappingName = "nom";
 			col2.HeaderText = "Film";
 			col2.Width=142;
@@ -909,8 +907,7 @@ namespace PocketMc
 					SqlCommand cmd = conn.CreateCommand();
 					// AidFilm is an int, so the query always receives a plain number.
 					cmd.CommandText = string.Format("select * from t_film where idx={0};",AidFilm.ToString());
-					SqlDataReader Reader = null;
-					Reader = cmd.ExecuteReader();
+					SqlDataReader Reader = cmd.ExecuteReader();
 					if (Reader.Read()) 
 					{
 						lbTitre.Text=Reader["nom"].ToString();
@@ -1030,8 +1027,7 @@ namespace PocketMc
 			DataRowView row = (DataRowView)bindingSource.Current;
 			if (row != null) 
 			{
-				int IdFilm = int.Parse(row["idx"].ToString());
-				fill_filmData(IdFilm);
+				fill_filmData(int.Parse(row["idx"].ToString()));
 			}
 			else
 			{
