@@ -802,16 +802,16 @@ namespace PocketMc
 			// This must equal the list name that the grid asks the binding source for, or the grid
 			// ignores this style and shows every column: "t_films" on .NET, "DataRowView" on Mono.
 			ts.MappingName = ((System.ComponentModel.ITypedList)bindingSource).GetListName(null);
-			DataGridColumnStyle col2 = new DataGridTextBoxColumn();
-			col2.MappingName = "nom";
-			col2.HeaderText = "Film";
-			col2.Width=142;
-			ts.GridColumnStyles.Add(col2);
-			col2 = new DataGridTextBoxColumn();
-			col2.MappingName = "ref";
-			col2.HeaderText = "Référence";
-			col2.Width=61;
-			ts.GridColumnStyles.Add(col2);
+			DataGridColumnStyle columnStyle = new DataGridTextBoxColumn();
+			columnStyle.MappingName = "nom";
+			columnStyle.HeaderText = "Film";
+			columnStyle.Width=142;
+			ts.GridColumnStyles.Add(columnStyle);
+			columnStyle = new DataGridTextBoxColumn();
+			columnStyle.MappingName = "ref";
+			columnStyle.HeaderText = "Référence";
+			columnStyle.Width=61;
+			ts.GridColumnStyles.Add(columnStyle);
 			grdFilms.TableStyles.Add(ts);
 
 		}
@@ -948,7 +948,7 @@ namespace PocketMc
 			int			arrowWidth	= 8;
 			int			arrowHeight	= 8;
 			int			btn_yOffset = 5;
-			Point[]		arrowPonts	= null;
+			Point[]		arrowPoints	= null;
 
 			if(FtbFilms.DefaultView.Sort != "") 
 			{
@@ -983,28 +983,27 @@ namespace PocketMc
 
 				// draw the arrow alinged to the right side of te column header
 				Point arrowPs = new Point(rect.Right-arrowWidth-1,btn_yOffset);
-				// Despite the name, this is the arrow's bottom y: 5+8=13.
-				int arrowRight = arrowPs.Y+arrowHeight;
+				int arrowBottom = arrowPs.Y+arrowHeight;
 
 				Color lightColor = SystemColors.ControlDark;
 
 				if (bSortedColumnSortAscending) 
 				{
 					// Ascending sort order so down-arrow
-					arrowPonts = new Point[3];
-					arrowPonts[0] = new Point(arrowPs.X+1,arrowRight-1);
-					arrowPonts[1] = new Point(arrowPs.X+arrowWidth-1,arrowRight-1);
-					arrowPonts[2] = new Point(arrowPs.X+ arrowWidth/2,arrowPs.Y-1);
-					using (Pen LPen = new Pen(lightColor)) e.Graphics.DrawPolygon(LPen, arrowPonts);
+					arrowPoints = new Point[3];
+					arrowPoints[0] = new Point(arrowPs.X+1,arrowBottom-1);
+					arrowPoints[1] = new Point(arrowPs.X+arrowWidth-1,arrowBottom-1);
+					arrowPoints[2] = new Point(arrowPs.X+ arrowWidth/2,arrowPs.Y-1);
+					using (Pen LPen = new Pen(lightColor)) e.Graphics.DrawPolygon(LPen, arrowPoints);
 				}
 				else
 				{
 					// Descending sort order so up-arrow
-					arrowPonts = new Point[3];
-					arrowPonts[0] = new Point(arrowPs.X+arrowWidth-1,arrowPs.Y);
-					arrowPonts[1] = new Point(arrowPs.X,arrowPs.Y);
-					arrowPonts[2] = new Point(arrowPs.X+ arrowWidth/2-1,arrowRight);
-					using (Pen LPen = new Pen(lightColor)) e.Graphics.DrawPolygon(LPen, arrowPonts);
+					arrowPoints = new Point[3];
+					arrowPoints[0] = new Point(arrowPs.X+arrowWidth-1,arrowPs.Y);
+					arrowPoints[1] = new Point(arrowPs.X,arrowPs.Y);
+					arrowPoints[2] = new Point(arrowPs.X+ arrowWidth/2-1,arrowBottom);
+					using (Pen LPen = new Pen(lightColor)) e.Graphics.DrawPolygon(LPen, arrowPoints);
 				}
 
 			}
