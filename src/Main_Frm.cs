@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
 using System.IO;
-using Path = System.IO.Path;
 using eSQL;
 
 
